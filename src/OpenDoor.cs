@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class OpenDoor : MonoBehaviour {
+
+    public LineOfSight _LineOfSight;
+    FPH_DoorObject _T_DO;
+
+    // Use this for initialization
+    void Start () {
+        
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        if (_LineOfSight.DoorFounded)
+        {
+            _T_DO = _LineOfSight.GetDoorREf();
+            _T_DO.E_OpenDoor();
+            // Cleared after opening so each sighting opens the door once, not every frame.
+            _LineOfSight.DoorFounded = false;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Show_Letter : MonoBehaviour {
+
+    public GameObject _Letter;
+    public bool _LetterFound;
+
+    /// <summary>
+    /// Shows the letter object and records that it was found.
+    /// </summary>
+    public void ShowText()
+    {
+        _Letter.SetActive(true);
+        _LetterFound = true;
+    }
+
+    public void EnableController()
+    {
+    }
+}

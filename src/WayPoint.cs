@@ -1,0 +1,20 @@
+using UnityEngine;
+
+
+public enum WayPointType
+{
+    MoveTo,
+    LookTo,
+    Wait,
+    Search,
+    Action
+}
+
+
+/// <summary>
+/// A patrol point that carries its behaviour type and a stay time.
+/// </summary>
+public class WayPoint : MonoBehaviour {
+    public float m_StayTime;
+    public WayPointType m_Type;
+}
