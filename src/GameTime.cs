@@ -122,12 +122,12 @@ public class GameTime : MonoBehaviour {
 
 	void setLevelTime()
 	{
-        // The level number is 1-based here: level 1 takes secondsPerLevel[0], which is 120. Levels
-        // beyond the array keep the inspector's levelTime.
+        // The saved level is an index from 0: index 0 takes secondsPerLevel[0], which is 120.
+        // Indexes beyond the array keep the inspector's levelTime.
         int currentLevel = PlayerPrefs.GetInt(GameConstants.keyForLevel);
-		if (currentLevel <= secondsPerLevel.Length)
+		if (currentLevel < secondsPerLevel.Length)
 		{
-			levelTime = secondsPerLevel [currentLevel - 1];
+			levelTime = secondsPerLevel [currentLevel];
         }
 		levelTimeRemaining = levelTime;
         PlayerPrefs.SetInt("Time", (int)levelTime);

@@ -1,16 +1,6 @@
 using UnityEngine;
 
 
-public enum WayPointType
-{
-    MoveTo,
-    LookTo,
-    Wait,
-    Search,
-    Action
-}
-
-
 /// <summary>
 /// A patrol point that carries its behaviour type and a stay time.
 /// </summary>
