@@ -88,13 +88,14 @@ public class GameTime : MonoBehaviour {
 
     }
     /// <summary>
-    /// Returns the digits after the point, rounded to two places. For example, 12.25 gives 25 and
-    /// 12.5 gives 5.
+    /// Returns the digits after the point, rounded to two places. For example, 12.25 gives 25,
+    /// 12.5 gives 5, and a value that rounds to a whole number gives 0.
     /// </summary>
     int FractionalPart(double n)
     {
         string s = n.ToString("#.##", CultureInfo.InvariantCulture);
-        return int.Parse(s.Substring(s.IndexOf(".") + 1));
+        int point = s.IndexOf(".");
+        return point < 0 ? 0 : int.Parse(s.Substring(point + 1));
     }
    void calculateTimeValeus()
     {

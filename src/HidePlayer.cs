@@ -20,6 +20,11 @@ public class HidePlayer : MonoBehaviour {
 
 	void Update(){
 		if (_HidePlayer) {
+			// The point the player leaves to hide is kept from the first hiding step; unhiding
+			// returns to it.
+			if (!_PIsHide) {
+				PreviousPostion = this.transform.position;
+			}
 			_PIsHide = true;
 			MoveTowardsTarget (_Position.transform.position,0.01f,0.1f,true,false,false,false,true);
 			_Cam.SetActive (true);
@@ -47,8 +52,6 @@ public class HidePlayer : MonoBehaviour {
 			DisableCompoentOnHide ();
 		}
 
-		// Overwritten on every call, hiding included, so it holds where the latest step started.
-		PreviousPostion = this.transform.position;
 		// If the player starts within 0.1 of the target, nothing moves or completes, and the
 		// request flag stays set.
 		if(Vector3.Distance( this.gameObject.transform.position,_Position) > 0.1f)

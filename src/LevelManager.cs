@@ -47,7 +47,9 @@ public class LevelManager : MonoBehaviour {
     }
 	public void levelComplete(GameObject obj)
 	{
+        _GamePlayManager.GameOver(GameOverState.Success);
 
+        SuccessDialouge.SetActive (true);
     }
 
     public void levelFailed(GameObject obj)

@@ -16,5 +16,7 @@ public class Show_Letter : MonoBehaviour {
 
     public void EnableController()
     {
+        FPH_PlayerController.canBeControlled = true;
+        FPH_ControlManager.isScreenLocked = true;
     }
 }

@@ -27,4 +27,34 @@ public class PickupTests : SceneTest
         Assert.False(scene.key._TextPickUp.activeInHierarchy);
         Assert.False(scene.key.gameObject.activeInHierarchy);
     }
+
+    [Fact]
+    public void BookAndLetterTakeControlAndEnableControllerGivesItBack()
+    {
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, 2);
+        LevelScene scene = new LevelScene();
+        scene.key.gameObject.tag = "Paperl3";
+        Show_Letter letter = scene.level3.gameObject.AddComponent<Show_Letter>();
+        letter._Letter = scene.level3._Letter_L3;
+        GameObject book = new GameObject("Book");
+        book.AddComponent<MeshRenderer>();
+        book.AddComponent<BoxCollider>();
+        OnBookFound found = book.AddComponent<OnBookFound>();
+        Host.RunFrame(0.5f);
+
+        scene.key.gameObject.SendMessage("OnTriggerEnter", scene.player);
+        Assert.True(scene.level3._Letter_L3.activeInHierarchy);
+        Assert.False(FPH_PlayerController.canBeControlled);
+        letter.ShowText();
+        Assert.True(letter._LetterFound);
+        letter.EnableController();
+        Assert.True(FPH_PlayerController.canBeControlled && FPH_ControlManager.isScreenLocked);
+
+        found.ObtainObj();
+        Assert.True(found.bookFound);
+        Assert.False(FPH_PlayerController.canBeControlled || FPH_ControlManager.isScreenLocked);
+        Assert.False(book.GetComponent<MeshRenderer>().enabled || book.GetComponent<BoxCollider>().enabled);
+        found.EnableController();
+        Assert.True(FPH_PlayerController.canBeControlled && FPH_ControlManager.isScreenLocked);
+    }
 }

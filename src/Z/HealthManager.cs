@@ -27,6 +27,7 @@ namespace Z
 
             if(_PlayerHealth.getHealth() <= 0)
             {
+                _GamePlayManager.GameOver(GameOverState.Fail);
             }
            
 
