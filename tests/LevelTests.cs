@@ -49,4 +49,43 @@ public class LevelTests : SceneTest
         levels.RestartLevel();
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
     }
+
+    class HeardLevel : Level
+    {
+        public GameObject heard;
+
+        protected override void objectiveCallBack(GameObject obj)
+        {
+            base.objectiveCallBack(obj);
+            heard = obj;
+        }
+    }
+
+    [Fact]
+    public void EnabledLevelListsItsChildrenAndHearsCompletedObjectives()
+    {
+        GameObject levelObject = new GameObject("Level");
+        levelObject.SetActive(false);
+        HeardLevel level = levelObject.AddComponent<HeardLevel>();
+        LevelObject objective = new GameObject("Objective").AddComponent<LevelObject>();
+        objective.transform.SetParent(level.transform);
+        objective.ObjectiveCompleted();
+        Assert.Null(level.heard);
+        GameObject triggered = null;
+        System.Action<GameObject> onTriggered = obj => triggered = obj;
+        LevelObject.Objective_triggered += onTriggered;
+        objective.TriggerEnter(null);
+        LevelObject.Objective_triggered -= onTriggered;
+        Assert.Same(objective.gameObject, triggered);
+
+        levelObject.SetActive(true);
+        Host.RunFrame(0.5f);
+        Assert.Equal(new[] { objective.gameObject }, level.objectives);
+        objective.ObjectiveCompleted();
+        Assert.Same(objective.gameObject, level.heard);
+        level.heard = null;
+        level.enabled = false;
+        objective.ObjectiveCompleted();
+        Assert.Null(level.heard);
+    }
 }

@@ -57,4 +57,25 @@ public class PickupTests : SceneTest
         found.EnableController();
         Assert.True(FPH_PlayerController.canBeControlled && FPH_ControlManager.isScreenLocked);
     }
+
+    [Fact]
+    public void PickupOnAnotherLevelSkipsSuccessAndOnlyThePlayersFirstTouchCounts()
+    {
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, 1);
+        LevelScene scene = new LevelScene();
+        Host.RunFrame(0.5f);
+
+        scene.key.gameObject.SendMessage("OnTriggerEnter", scene.gamePlay._Emeny.AddComponent<BoxCollider>());
+        Assert.False(scene.key.ItemPicked);
+        scene.key.gameObject.SendMessage("OnTriggerEnter", scene.player);
+        Assert.True(scene.levelManager.levels[1].GetComponent<Level_2>().IsKeyPicked);
+        Assert.False(scene.gamePlay._Emeny.activeInHierarchy);
+        Assert.True(FPH_PlayerController.canBeControlled);
+        scene.gamePlay._Emeny.SetActive(true);
+        scene.key.gameObject.SendMessage("OnTriggerEnter", scene.player);
+        Assert.True(scene.gamePlay._Emeny.activeInHierarchy);
+        RunFrames(6, 0.5f);
+        Assert.False(scene.gamePlay._SuccessDialouge.activeInHierarchy);
+        Assert.Equal(0, PlayerPrefs.GetInt(GameConstants.keyForUnlockedLevels));
+    }
 }

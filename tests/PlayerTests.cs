@@ -1,3 +1,4 @@
+using UnityStandardAssets.Characters.ThirdPerson;
 using UnityEngine;
 using Xunit;
 using Z;
@@ -80,5 +81,56 @@ public class PlayerTests : SceneTest
         Assert.Equal(4, changes);
         Assert.Equal(1f, Time.timeScale);
         Assert.True(scene.gamePlay._GameTime.timeEnabled);
+    }
+
+    [Fact]
+    public void CaughtPlayerFacesTheEnemyHearsTheFailSoundOverQuietMusicAndFails()
+    {
+        LevelScene scene = new LevelScene();
+        GameObject enemy = scene.gamePlay._Emeny;
+        enemy.SetActive(false);
+        enemy.transform.position = new Vector3(0, 0, 5);
+        enemy.AddComponent<AICharacterControl>();
+        Follow_Player follow = enemy.AddComponent<Follow_Player>();
+        follow._GPM = scene.gamePlay;
+        follow._Player_transform = scene.player.transform;
+        follow._MainCamera = new GameObject("MainCamera").AddComponent<Camera>();
+        follow._FPH_Player_MouseRotator = new[] { scene.player.gameObject.AddComponent<FPH_Player_MouseRotator>() };
+        follow._SoundWhenLevelFail = new AudioClip();
+        IncreasePitchHeartbeat heartbeat = scene.player.gameObject.AddComponent<IncreasePitchHeartbeat>();
+        heartbeat.GetComponent<PointToPointDistance>()._Target = enemy.transform;
+        enemy.SetActive(true);
+        Host.RunFrame(0.5f);
+
+        follow.CatchPlayer(scene.player.gameObject);
+        Assert.Same(scene.player.transform, enemy.GetComponent<AICharacterControl>().target);
+        Assert.Equal(0.8f, follow.agent.speed);
+        Assert.False(follow._FPH_Player_MouseRotator[0].enabled || heartbeat.enabled);
+        Assert.Same(follow._SoundWhenLevelFail, Singleton<ZAudioManager>.Instance._SoundSource.clip);
+        Assert.Equal(0.1f, Singleton<ZAudioManager>.Instance.Get_backgroundSource().volume);
+        Assert.Equal(new Vector3(0, 0, 1), follow._MainCamera.transform.forward);
+        RunFrames(5, 0.5f);
+        Assert.False(scene.gamePlay._FailDialouge.activeInHierarchy);
+        Host.RunFrame(0.5f);
+        Assert.True(scene.gamePlay._FailDialouge.activeInHierarchy);
+    }
+
+    [Fact]
+    public void HeartbeatRisesWhileTheEnemyIsNearerThanTwenty()
+    {
+        LevelScene scene = new LevelScene();
+        IncreasePitchHeartbeat heartbeat = scene.player.gameObject.AddComponent<IncreasePitchHeartbeat>();
+        heartbeat.GetComponent<PointToPointDistance>()._Target = scene.gamePlay._Emeny.transform;
+        scene.gamePlay._Emeny.transform.position = new Vector3(0, 0, 19);
+        AudioSource music = Singleton<ZAudioManager>.Instance.Get_backgroundSource();
+        music.volume = 0.5f;
+
+        RunFrames(2, 0.5f);
+        Assert.Equal(1.7f, music.pitch);
+        Assert.Equal(1f, music.volume);
+        scene.gamePlay._Emeny.transform.position = new Vector3(0, 0, 20);
+        Host.RunFrame(0.5f);
+        Assert.Equal(1f, music.pitch);
+        Assert.Equal(0.6f, music.volume);
     }
 }
