@@ -16,6 +16,7 @@ public class PickupTests : SceneTest
         Assert.True(sound.isPlaying && sound.clip == scene.key._AudioClip);
         Assert.Equal("You found the door key", scene.key._PickUpText.text);
         Assert.True(scene.key._TextPickUp.activeInHierarchy);
+        Assert.True(scene.key._TextPickUp.GetComponent<Animation>().IsPlaying("PopupText"));
         Assert.False(scene.gamePlay._Emeny.activeInHierarchy);
         Assert.False(FPH_PlayerController.canBeControlled);
         RunFrames(3, 0.5f);
