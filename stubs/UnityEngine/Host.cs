@@ -72,15 +72,11 @@ namespace UnityEngine
 
         static bool Runs(Behaviour b)
         {
-            return b.enabled && b.gameObject.activeInHierarchy && !b.gameObject.dropped;
+            return b.enabled && b.gameObject.activeInHierarchy;
         }
 
         internal static void ActiveChanged(GameObject go, bool active)
         {
-            if (go.dropped)
-            {
-                return;
-            }
             foreach (Component c in go.components.ToArray())
             {
                 if (!(c is Behaviour b))
@@ -146,7 +142,7 @@ namespace UnityEngine
         static void Step(Coroutine c)
         {
             coroutines.Remove(c);
-            if (!c.body.MoveNext() || !c.owner.gameObject.activeInHierarchy || c.owner.gameObject.dropped)
+            if (!c.body.MoveNext() || !c.owner.gameObject.activeInHierarchy)
             {
                 return;
             }
@@ -161,12 +157,12 @@ namespace UnityEngine
         /// </summary>
         internal static void DropScene()
         {
-            foreach (GameObject go in sceneObjects.ToArray())
+            foreach (GameObject go in sceneObjects.FindAll(live => live.activeInHierarchy))
             {
-                if (go.activeInHierarchy)
-                {
-                    ActiveChanged(go, false);
-                }
+                ActiveChanged(go, false);
+            }
+            foreach (GameObject go in sceneObjects)
+            {
                 go.dropped = true;
             }
             sceneObjects.Clear();

@@ -55,7 +55,7 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return !dropped && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
@@ -189,7 +189,7 @@ namespace UnityEngine
                     return;
                 }
                 _enabled = value;
-                if (awoken && gameObject.activeInHierarchy && !gameObject.dropped)
+                if (awoken && gameObject.activeInHierarchy)
                 {
                     Host.Send(this, value ? "OnEnable" : "OnDisable");
                 }
