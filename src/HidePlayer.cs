@@ -58,7 +58,7 @@ public class HidePlayer : MonoBehaviour {
 		{
 			Vector3 direction = _Position - this.gameObject.transform.position;
 			direction.Normalize();
-			transform.Translate(direction.x * Speed * Time.deltaTime, direction.y * Speed * Time.deltaTime, direction.z * Speed * Time.deltaTime);
+			transform.Translate(direction.x * Speed * Time.deltaTime, direction.y * Speed * Time.deltaTime, direction.z * Speed * Time.deltaTime, Space.World);
 
 			// Arrival counts at 1 unit, well before the 0.1 stop distance.
 			if (Vector3.Distance (transform.position, _Position) <= 1f) {

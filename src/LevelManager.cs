@@ -75,11 +75,11 @@ public class LevelManager : MonoBehaviour {
             DeActiveLevelGB();
 
             int currentLevel = _GamePlayManager.M_GetCurrentLevel();
-            // Level 6 is also treated as last in CheckUnlockNewLevel. Here the index is saved
-            // unchanged and scene 1 is loaded.
+            // Level 6 is also treated as last in CheckUnlockNewLevel. Here, as there, the index
+            // goes back to 0 and scene 1 is loaded.
             if (currentLevel == 6)
             {
-                PlayerPrefs.GetInt(GameConstants.keyForLevel, 0);
+                currentLevel = 0;
 
                 Application.LoadLevel(1);
 

@@ -29,6 +29,7 @@ public class PlayerTests : SceneTest
         trigger._Camera.gameObject.SetActive(false);
         player.SetActive(true);
         wardrobe.SetActive(true);
+        player.transform.LookAt(new Vector3(0, 0, -1));
         Host.RunFrame(0.5f);
 
         wardrobe.SendMessage("OnTriggerStay", player.GetComponent<CapsuleCollider>());

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: Transform, RectTransform and Vector3. There is no rotation:
-// Translate moves in world space and LookAt only turns forward.
+// Stand-in for the Unity engine: Transform, RectTransform and Vector3. The only rotation is the
+// forward direction that LookAt turns: Translate moves along the local axes it gives, or in world
+// space when asked.
 using System;
 using System.Collections.Generic;
 
@@ -45,6 +46,12 @@ namespace UnityEngine
         }
     }
 
+    public enum Space
+    {
+        World,
+        Self
+    }
+
     public class Transform : Component
     {
         public Vector3 position;
@@ -81,6 +88,24 @@ namespace UnityEngine
 
         public void Translate(float x, float y, float z)
         {
+            Translate(x, y, z, Space.Self);
+        }
+
+        public void Translate(float x, float y, float z, Space relativeTo)
+        {
+            if (relativeTo == Space.Self)
+            {
+                // The local axes: right is the world's up crossed with forward, up is forward
+                // crossed with right.
+                Vector3 f = forward;
+                Vector3 right = new Vector3(f.z, 0, -f.x);
+                right.Normalize();
+                Vector3 up = new Vector3(f.y * right.z - f.z * right.y, f.z * right.x - f.x * right.z, f.x * right.y - f.y * right.x);
+                Vector3 local = new Vector3(x, y, z);
+                x = local.x * right.x + local.y * up.x + local.z * f.x;
+                y = local.x * right.y + local.y * up.y + local.z * f.y;
+                z = local.x * right.z + local.y * up.z + local.z * f.z;
+            }
             position = new Vector3(position.x + x, position.y + y, position.z + z);
         }
 
