@@ -25,7 +25,7 @@ public class Environment : MonoBehaviour {
 	/// current, and any other value falls back to sunny with fog.
 	/// </summary>
 	public void SetEnvoinmentAccordingToLevel(){
-		int level = PlayerPrefs.GetInt ("level");
+		int level = PlayerPrefs.GetInt (GameConstants.keyForLevel);
 		switch(level){
 			case 1:
 				ChangeEnvironment(EnvironmentStates.sunnyFoggy);
