@@ -144,8 +144,7 @@ public class GamePlayManager : MonoBehaviour {
 
             if (!IsLevelAlreadyUnlock())
             {
-                int CrrentToNextLVLIndex = _CurrentLevel + 1;
-                Debug.LogError("New Unlock Lvl Index is " + CrrentToNextLVLIndex);
+                Debug.LogError("New Unlock Lvl Index is " + (_CurrentLevel + 1));
                 RetunVlaue = 1;
             
             }
@@ -230,17 +229,12 @@ public class GamePlayManager : MonoBehaviour {
 
     public int M_GetCurrentLevel()
     {
-       
-        int _M_CurrentLevel = PlayerPrefs.GetInt(GameConstants.keyForLevel);
-
-        return _M_CurrentLevel;
+        return PlayerPrefs.GetInt(GameConstants.keyForLevel);
     }
 
     public int M_GetLastUnlockLevel()
     {
-        int _M_LastUnlockLevel = PlayerPrefs.GetInt(GameConstants.keyForUnlockedLevels);
-
-        return _M_LastUnlockLevel;
+        return PlayerPrefs.GetInt(GameConstants.keyForUnlockedLevels);
     }
 
 

@@ -112,12 +112,8 @@ public class GameTime : MonoBehaviour {
         if (timeBar != null)
         {
 
-            Vector3 temp = timeBar.rectTransform.localScale;
-
             // The fill is remaining time over total time, e.g. 60 of 120 gives 0.5.
-            temp.x = (float)levelTimeRemaining / (float)levelTime ;
-
-            timeBar.GetComponent<Image>().fillAmount = temp.x ;
+            timeBar.GetComponent<Image>().fillAmount = levelTimeRemaining / levelTime ;
         }
     }
 

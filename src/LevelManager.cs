@@ -98,10 +98,7 @@ public class LevelManager : MonoBehaviour {
         public int GetCurrnetLevelIndex()
         {
 
-            int currentLevel = PlayerPrefs.GetInt(GameConstants.keyForLevel, 0);
-           
-
-            return currentLevel;
+            return PlayerPrefs.GetInt(GameConstants.keyForLevel, 0);
 
         }
     public void DeActiveLevelGB()

@@ -147,13 +147,11 @@ public class PickUpManager : MonoBehaviour
     /// </summary>
     public int GetCurrentLevel()
     {
-        int cureLevel = PlayerPrefs.GetInt(GameConstants.keyForLevel);
-        return cureLevel;
+        return PlayerPrefs.GetInt(GameConstants.keyForLevel);
     }
 
     public int GetCurrentUnlockLevel()
     {
-        int cureLevel = PlayerPrefs.GetInt(GameConstants.keyForUnlockedLevels);
-        return cureLevel;
+        return PlayerPrefs.GetInt(GameConstants.keyForUnlockedLevels);
     }
 }

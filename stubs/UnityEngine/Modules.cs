@@ -2,21 +2,12 @@
 // path finding.
 namespace UnityEngine.UI
 {
-    [RequireComponent(typeof(RectTransform))]
-    public class Graphic : MonoBehaviour
-    {
-        public RectTransform rectTransform
-        {
-            get { return GetComponent<RectTransform>(); }
-        }
-    }
-
-    public class Text : Graphic
+    public class Text : MonoBehaviour
     {
         public string text = string.Empty;
     }
 
-    public class Image : Graphic
+    public class Image : MonoBehaviour
     {
         public float fillAmount = 1f;
     }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Transform, RectTransform and Vector3. The only rotation is the
+// Stand-in for the Unity engine: Transform and Vector3. The only rotation is the
 // forward direction that LookAt turns: Translate moves along the local axes it gives, or in world
 // space when asked.
 using System;
@@ -55,7 +55,6 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Vector3 localScale = new Vector3(1, 1, 1);
         public Vector3 forward { get; private set; } = new Vector3(0, 0, 1);
         public Transform parent { get; private set; }
         List<Transform> children = new List<Transform>();
@@ -115,9 +114,5 @@ namespace UnityEngine
             direction.Normalize();
             forward = direction;
         }
-    }
-
-    public class RectTransform : Transform
-    {
     }
 }
