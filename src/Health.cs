@@ -42,9 +42,9 @@ public class Health : MonoBehaviour {
         if( HealthChangeEvent != null) HealthChangeEvent();
     }
 
-    public void increaseHealth(float m_healthToDecrease)
+    public void increaseHealth(float m_healthToIncrease)
     {
-        _currentPoint = _currentPoint + m_healthToDecrease;
+        _currentPoint = _currentPoint + m_healthToIncrease;
         if (HealthChangeEvent != null) HealthChangeEvent();
     }
 

@@ -5,7 +5,7 @@ public class IncreasePitchHeartbeat : MonoBehaviour {
 
 	//Private
 	PointToPointDistance _Distance;
-    AudioSource _HeatBeatAS;
+    AudioSource _HeartBeatAS;
 
 	// Use this for initialization
 	void Start ()
@@ -18,29 +18,29 @@ public class IncreasePitchHeartbeat : MonoBehaviour {
 	{
         // The shared background source is fetched here and retried each frame while null; pitch
         // changes start on the frame after it is found.
-        if (_HeatBeatAS == null)
+        if (_HeartBeatAS == null)
         {
-            _HeatBeatAS = Singleton<Z.ZAudioManager>.Instance.Get_backgroundSource();
+            _HeartBeatAS = Singleton<Z.ZAudioManager>.Instance.Get_backgroundSource();
         }
        else
         {
-            InCreasePitch();
+            IncreasePitch();
         }
 	}
 
-    void InCreasePitch()
+    void IncreasePitch()
     {
         // Written every frame: 1.7 pitch at full volume when near, otherwise 1 and 0.6.
         if (_Distance.IsNear)
         {
-            _HeatBeatAS.pitch = 1.7f;
-            _HeatBeatAS.volume = 1;
+            _HeartBeatAS.pitch = 1.7f;
+            _HeartBeatAS.volume = 1;
         }
         else if (!_Distance.IsNear)
         {
 
-            _HeatBeatAS.pitch = 1f;
-            _HeatBeatAS.volume = 0.6f;
+            _HeartBeatAS.pitch = 1f;
+            _HeartBeatAS.volume = 0.6f;
         }
     }
 }

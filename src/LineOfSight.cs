@@ -19,7 +19,7 @@ public class LineOfSight : MonoBehaviour {
         }
     }
 
-    public FPH_DoorObject GetDoorREf()
+    public FPH_DoorObject GetDoorRef()
     {
         return _Door;
     }

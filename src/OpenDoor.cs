@@ -3,7 +3,7 @@ using UnityEngine;
 public class OpenDoor : MonoBehaviour {
 
     public LineOfSight _LineOfSight;
-    FPH_DoorObject _T_DO;
+    FPH_DoorObject _Door;
 
     // Use this for initialization
     void Start () {
@@ -14,8 +14,8 @@ public class OpenDoor : MonoBehaviour {
 	void Update () {
         if (_LineOfSight.DoorFounded)
         {
-            _T_DO = _LineOfSight.GetDoorREf();
-            _T_DO.E_OpenDoor();
+            _Door = _LineOfSight.GetDoorRef();
+            _Door.E_OpenDoor();
             // Cleared after opening so each sighting opens the door once, not every frame.
             _LineOfSight.DoorFounded = false;
         }

@@ -51,13 +51,13 @@ public class PickUpManager : MonoBehaviour
                 Debug.LogError("DoorKey Level 1");
                 // For example, an index of 0 becomes 1 and passes the check below. Any other index
                 // skips the success call and the control lock.
-                int Env_Index = _levelManager.GetCurrnetLevelIndex();
-                Env_Index += 1;
+                int LevelNumber_1 = _levelManager.GetCurrnetLevelIndex();
+                LevelNumber_1 += 1;
                 // The key flag is set and the enemy hidden on every level. Only the success call
                 // and the control lock depend on the index.
                 _Level_2.IsKeyPicked = true;
                 _levelManager._GamePlayManager._Emeny.SetActive(false);
-                if (Env_Index == 1)
+                if (LevelNumber_1 == 1)
                 {
                     FPH_PlayerController.canBeControlled = false;
                     // Success is reported after a delay of 2.
@@ -67,10 +67,10 @@ public class PickUpManager : MonoBehaviour
             case "DoorObjectl2":
                 Debug.LogError("DoorObjectl2 Level 2");
                 _levelManager._GamePlayManager._Emeny.SetActive(false);
-                int Env_Index_1 = _levelManager.GetCurrnetLevelIndex();
-                Env_Index_1 += 1;
+                int LevelNumber_2 = _levelManager.GetCurrnetLevelIndex();
+                LevelNumber_2 += 1;
                
-                if (Env_Index_1 == 2)
+                if (LevelNumber_2 == 2)
                 {
                     _levelManager._GamePlayManager.GameOver_TimeDelay(GameOverState.Success, 2);
                     FPH_PlayerController.canBeControlled = false;
@@ -82,10 +82,10 @@ public class PickUpManager : MonoBehaviour
                 Debug.LogError("Paperl3");
                 _levelManager._GamePlayManager._Emeny.SetActive(false);
                 _Level_3._Letter_L3.SetActive(true);
-                int Env_Index_2 = _levelManager.GetCurrnetLevelIndex();
-                Env_Index_2 += 1;
+                int LevelNumber_3 = _levelManager.GetCurrnetLevelIndex();
+                LevelNumber_3 += 1;
 
-                if (Env_Index_2 == 3)
+                if (LevelNumber_3 == 3)
                 {
                     FPH_PlayerController.canBeControlled = false;
                 }
@@ -93,10 +93,10 @@ public class PickUpManager : MonoBehaviour
             // Unlike the other pickups, this one leaves the enemy active.
             case "MagicBook":
                 Debug.LogError("MagicBook");
-                int Env_Index_3 = _levelManager.GetCurrnetLevelIndex();
-                   Env_Index_3 += 1;
+                int LevelNumber_4 = _levelManager.GetCurrnetLevelIndex();
+                   LevelNumber_4 += 1;
 
-                if (Env_Index_3 == 4)
+                if (LevelNumber_4 == 4)
                 {
                     _levelManager._GamePlayManager.GameOver_TimeDelay(GameOverState.Success, 2);     
                     FPH_PlayerController.canBeControlled = false;
@@ -105,9 +105,9 @@ public class PickUpManager : MonoBehaviour
             case "MasterKeyL5":
                 Debug.LogError("MasterKeyL5");
                 _levelManager._GamePlayManager._Emeny.SetActive(false);
-                int Env_Index_4 = _levelManager.GetCurrnetLevelIndex();
-                Env_Index_4 += 1;
-                if (Env_Index_4 == 5)
+                int LevelNumber_5 = _levelManager.GetCurrnetLevelIndex();
+                LevelNumber_5 += 1;
+                if (LevelNumber_5 == 5)
                 {
                     _levelManager._GamePlayManager.GameOver_TimeDelay(GameOverState.Success, 2);
                     FPH_PlayerController.canBeControlled = false;
@@ -116,9 +116,9 @@ public class PickUpManager : MonoBehaviour
             case "DoorObjectl6":
                 Debug.LogError("DoorObjectl6");
                 _levelManager._GamePlayManager._Emeny.SetActive(false);
-                int Env_Index_5 = _levelManager.GetCurrnetLevelIndex();
-                Env_Index_5 += 1;
-                if (Env_Index_5 == 6)
+                int LevelNumber_6 = _levelManager.GetCurrnetLevelIndex();
+                LevelNumber_6 += 1;
+                if (LevelNumber_6 == 6)
                 {
                     _levelManager._GamePlayManager.GameOver_TimeDelay(GameOverState.Success, 2);
                     FPH_PlayerController.canBeControlled = false;
@@ -128,9 +128,9 @@ public class PickUpManager : MonoBehaviour
                 Debug.LogError("Passcodel7");
                 _levelManager._GamePlayManager._Emeny.SetActive(false);
 
-                int Env_Index_6 = _levelManager.GetCurrnetLevelIndex();
-                Env_Index_6 += 1;
-                if (Env_Index_6 == 7)
+                int LevelNumber_7 = _levelManager.GetCurrnetLevelIndex();
+                LevelNumber_7 += 1;
+                if (LevelNumber_7 == 7)
                 {
                     _levelManager._GamePlayManager.GameOver_TimeDelay(GameOverState.Success, 2);
                     FPH_PlayerController.canBeControlled = false;
