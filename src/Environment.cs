@@ -104,14 +104,14 @@ public class Environment : MonoBehaviour {
 		// Reversing the order would leave foggy states without fog.
 		case EnvironmentStates.nightFoggy:
 			Night ();
-			FogyyEnvironment ();
+			FoggyEnvironment ();
 			break;
 		case  EnvironmentStates.sunny:
 			day ();
 			break;
 		case EnvironmentStates.sunnyFoggy:
 			day ();
-			FogyyEnvironment ();
+			FoggyEnvironment ();
 			break;
 		default:
 			break;
@@ -123,7 +123,7 @@ public class Environment : MonoBehaviour {
 			EnvoirnmentStateChangeEvent.Invoke(CurrentEnvironment);
 		}
 	}
-	void  FogyyEnvironment(){
+	void  FoggyEnvironment(){
 
 		RenderSettings.fog = true;
 	}

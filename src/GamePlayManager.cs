@@ -134,40 +134,40 @@ public class GamePlayManager : MonoBehaviour {
     {
         // Returns the code UnlockLevel expects. It gives 2 when the current level is 6, 0 when the
         // next level is already unlocked, and 1 when it must be unlocked now.
-        int RetunVlaue = -1;
+        int ReturnValue = -1;
 
-        int lastLevelIndec = 6;
+        int lastLevelIndex = 6;
         ShowKeyValues();
         _CurrentLevel = M_GetCurrentLevel();
-        if (_CurrentLevel != lastLevelIndec)
+        if (_CurrentLevel != lastLevelIndex)
         {
 
             if (!IsLevelAlreadyUnlock())
             {
                 Debug.LogError("New Unlock Lvl Index is " + (_CurrentLevel + 1));
-                RetunVlaue = 1;
+                ReturnValue = 1;
             
             }
             if (IsLevelAlreadyUnlock())
             {
 
                 Debug.LogError("Next Lvl is Already Unlocked there is no need to update player prefs Next Level Index is " + (_CurrentLevel + 1));
-                RetunVlaue = 0;
+                ReturnValue = 0;
 
             }
 
         }
-        else if (_CurrentLevel == lastLevelIndec)
+        else if (_CurrentLevel == lastLevelIndex)
         {
 
-            RetunVlaue = 2;
+            ReturnValue = 2;
             //game over or say game complete
         }
         else
         {
             Debug.Log("Not Last Level invalid value");
         }
-        return RetunVlaue;
+        return ReturnValue;
     }
 
 
@@ -196,9 +196,9 @@ public class GamePlayManager : MonoBehaviour {
 
                 // Increments the saved count rather than writing current + 1. For example, with
                 // level 3 and 3 unlocked, the count becomes 4.
-                int _UnLoclevel= M_GetLastUnlockLevel();
-                _UnLoclevel++;
-                PlayerPrefs.SetInt(GameConstants.keyForUnlockedLevels, _UnLoclevel);
+                int _UnlockedLevels= M_GetLastUnlockLevel();
+                _UnlockedLevels++;
+                PlayerPrefs.SetInt(GameConstants.keyForUnlockedLevels, _UnlockedLevels);
                 break;
 
 

@@ -57,7 +57,7 @@ public class GameTime : MonoBehaviour {
             timeEnabled = false;
         }
 
-        calculateTimeValeus();
+        calculateTimeValues();
      
         string timeString = string.Empty;
 
@@ -97,7 +97,7 @@ public class GameTime : MonoBehaviour {
         int point = s.IndexOf(".");
         return point < 0 ? 0 : int.Parse(s.Substring(point + 1));
     }
-   void calculateTimeValeus()
+   void calculateTimeValues()
     {
         minutes = levelTimeRemaining / 60;
         hours = (minutes / 60);

@@ -49,7 +49,7 @@ public class HidePlayer : MonoBehaviour {
 	{
 		
 		if (_IsDisable) {
-			DisableCompoentOnHide ();
+			DisableComponentOnHide ();
 		}
 
 		// If the player starts within 0.1 of the target, nothing moves or completes, and the
@@ -77,7 +77,7 @@ public class HidePlayer : MonoBehaviour {
 				_Position = PreviousPostion;
 
 				if (!_IsDisable) {
-					EnableCompoentUnHide ();
+					EnableComponentOnUnHide ();
 				}
 
 			}
@@ -86,7 +86,7 @@ public class HidePlayer : MonoBehaviour {
 
 	}
 
-	void DisableCompoentOnHide()
+	void DisableComponentOnHide()
 	{
 		this.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 		this.gameObject.GetComponent<CapsuleCollider> ().enabled = false;
@@ -94,7 +94,7 @@ public class HidePlayer : MonoBehaviour {
 		this.gameObject.GetComponent<FirstPersonHeadBob> ().enabled = false;
 	}
 
-	void EnableCompoentUnHide()
+	void EnableComponentOnUnHide()
 	{
 		this.gameObject.GetComponent<Rigidbody> ().isKinematic = false;
 		this.gameObject.GetComponent<CapsuleCollider> ().enabled = true;

@@ -9,7 +9,7 @@ public class Level : MonoBehaviour {
 
 	protected virtual void Start () {
 		Debug.Log ("Level--> Start ()");
-		initilize();
+		initialize();
 	}
 
 	/// <summary>
@@ -23,7 +23,7 @@ public class Level : MonoBehaviour {
 
   
 
-	void initilize()
+	void initialize()
     {
         Debug.Log("Levels Are being initilized");
 
