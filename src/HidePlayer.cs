@@ -91,14 +91,12 @@ public class HidePlayer : MonoBehaviour {
 		this.gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 		this.gameObject.GetComponent<CapsuleCollider> ().enabled = false;
 		this.gameObject.GetComponent<FirstPersonHeadBob> ().enabled = false;
-		this.gameObject.GetComponent<FirstPersonHeadBob> ().enabled = false;
 	}
 
 	void EnableComponentOnUnHide()
 	{
 		this.gameObject.GetComponent<Rigidbody> ().isKinematic = false;
 		this.gameObject.GetComponent<CapsuleCollider> ().enabled = true;
-		this.gameObject.GetComponent<FirstPersonHeadBob> ().enabled = true;
 		this.gameObject.GetComponent<FirstPersonHeadBob> ().enabled = true;
 	}
 
